@@ -2,6 +2,7 @@ namespace LogAnalysiser.UpgradeWebService {
     using System.Xml.Serialization;
     using System;
     using System.ServiceModel;
+    using UpgradeFormApplication.UpgradeWebService;
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
     [ServiceContractAttribute(ConfigurationName="UpgradeWebService.Service1Soap")]

@@ -124,6 +124,11 @@ namespace LogAnalysiser
         {
             Func<bool> func = (Func<bool>)iar.AsyncState;
             bool bl = func.EndInvoke(iar);
+
+            if (OnExistUpgradeVersionEventHandler != null)
+            {
+                OnExistUpgradeVersionEventHandler(bl);
+            }
         }
 
         /// <summary>

@@ -138,4 +138,36 @@ namespace UpgradeFormApplication.UpgradeWebService {
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/GetUpgradeFileName", ReplyAction="*")]
         UpgradeFormApplication.UpgradeWebService.GetUpgradeFileNameResponse GetUpgradeFileName(UpgradeFormApplication.UpgradeWebService.GetUpgradeFileNameRequest request);
     }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
+    public partial class Service1SoapClient : System.ServiceModel.ClientBase<UpgradeFormApplication.UpgradeWebService.Service1Soap>, UpgradeFormApplication.UpgradeWebService.Service1Soap {
+        
+        public Service1SoapClient() {
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        UpgradeFormApplication.UpgradeWebService.GetUpgradeVersionResponse UpgradeFormApplication.UpgradeWebService.Service1Soap.GetUpgradeVersion(UpgradeFormApplication.UpgradeWebService.GetUpgradeVersionRequest request) {
+            return base.Channel.GetUpgradeVersion(request);
+        }
+        
+        public string GetUpgradeVersion() {
+            UpgradeFormApplication.UpgradeWebService.GetUpgradeVersionRequest inValue = new UpgradeFormApplication.UpgradeWebService.GetUpgradeVersionRequest();
+            inValue.Body = new UpgradeFormApplication.UpgradeWebService.GetUpgradeVersionRequestBody();
+            UpgradeFormApplication.UpgradeWebService.GetUpgradeVersionResponse retVal = ((UpgradeFormApplication.UpgradeWebService.Service1Soap)(this)).GetUpgradeVersion(inValue);
+            return retVal.Body.GetUpgradeVersionResult;
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        UpgradeFormApplication.UpgradeWebService.GetUpgradeFileNameResponse UpgradeFormApplication.UpgradeWebService.Service1Soap.GetUpgradeFileName(UpgradeFormApplication.UpgradeWebService.GetUpgradeFileNameRequest request) {
+            return base.Channel.GetUpgradeFileName(request);
+        }
+        
+        public string GetUpgradeFileName() {
+            UpgradeFormApplication.UpgradeWebService.GetUpgradeFileNameRequest inValue = new UpgradeFormApplication.UpgradeWebService.GetUpgradeFileNameRequest();
+            inValue.Body = new UpgradeFormApplication.UpgradeWebService.GetUpgradeFileNameRequestBody();
+            UpgradeFormApplication.UpgradeWebService.GetUpgradeFileNameResponse retVal = ((UpgradeFormApplication.UpgradeWebService.Service1Soap)(this)).GetUpgradeFileName(inValue);
+            return retVal.Body.GetUpgradeFileNameResult;
+        }
+    }
 }
