@@ -26,7 +26,7 @@ namespace LogAnalysiser
         /// </summary>
         public static string GetApplicationVersionFromExeFile()
         {
-            byte[] fileContent = System.IO.File.ReadAllBytes("LogAnalysiser.exe");
+            byte[] fileContent = System.IO.File.ReadAllBytes(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LogAnalysiser.exe"));
             Assembly assembly = Assembly.Load(fileContent);
 
             string version = assembly.GetName().Version.ToString();

@@ -123,7 +123,22 @@ namespace LogAnalysiser
         private void EndCheckAsync(IAsyncResult iar)
         {
             Func<bool> func = (Func<bool>)iar.AsyncState;
-            bool bl = func.EndInvoke(iar);
+            bool bl;
+            try
+            {
+                bl = func.EndInvoke(iar);
+            }
+            catch (Exception ex)
+            {
+                lblStatus.Invoke(new Action(
+                    () =>
+                    {
+                        lblStatus.Text = "检测更新失败：" + ex.Message;
+                        btnUpgrade.Enabled = false;
+                    }));
+
+                return;
+            }
 
             if (OnExistUpgradeVersionEventHandler != null)
             {
@@ -173,7 +188,20 @@ namespace LogAnalysiser
         private void EndDownload(IAsyncResult iar)
         {
             Action<string, string, ProgressBar, Label> action = (Action<string, string, ProgressBar, Label>)iar.AsyncState;
-            action.EndInvoke(iar);
+            try
+            {
+                action.EndInvoke(iar);
+            }
+            catch (Exception ex)
+            {
+                lblStatus.Invoke(new Action(
+                    () =>
+                    {
+                        lblStatus.Text = "更新失败：" + ex.Message;
+                    }));
+
+                return;
+            }
 
             lblStatus.Invoke(new Action(
                 () =>
@@ -202,51 +230,63 @@ namespace LogAnalysiser
 
             httprequest.Credentials = CredentialCache.DefaultCredentials;
             //获取响应内容  
-            HttpWebResponse httpreponse = (HttpWebResponse)httprequest.GetResponse();
-            long totalBytes = httpreponse.ContentLength;
-
-            progress.Invoke(new Action(
-                () =>
-                {
-                    progress.Maximum = (int)totalBytes;
-                }));
-
-            //从响应中获取流
-            Stream responseStream = httpreponse.GetResponseStream();
-
-            //创建文件流
-            Stream filestream = new FileStream(filename, FileMode.Create);
-
-            long totalDownloadBytes = 0;
-
-            byte[] byteBuffer = new byte[1024];
-            int currentSize = responseStream.Read(byteBuffer, 0, byteBuffer.Length);
-            //开始接收数据并写入文件
-            while (currentSize > 0)
+            using (HttpWebResponse httpreponse = (HttpWebResponse)httprequest.GetResponse())
             {
-                totalDownloadBytes = totalDownloadBytes + currentSize;
-                filestream.Write(byteBuffer, 0, currentSize);
+                long totalBytes = httpreponse.ContentLength;
 
                 progress.Invoke(new Action(
                     () =>
                     {
-                        progress.Value = (int)totalDownloadBytes;
+                        progress.Maximum = (int)Math.Max(totalBytes, 0);
                     }));
 
+                //从响应中获取流
+                Stream responseStream = httpreponse.GetResponseStream();
 
+                //创建文件流，先写入临时文件，下载完整后再替换原文件
+                using (Stream filestream = new FileStream(filename + ".tmp", FileMode.Create))
+                {
+                    long totalDownloadBytes = 0;
 
-                currentSize = responseStream.Read(byteBuffer, 0, byteBuffer.Length);
-                percent = (int)(((float)totalDownloadBytes / (float)totalBytes) * 100);
-
-                label.Invoke(new Action(
-                    () =>
+                    byte[] byteBuffer = new byte[1024];
+                    int currentSize = responseStream.Read(byteBuffer, 0, byteBuffer.Length);
+                    //开始接收数据并写入文件
+                    while (currentSize > 0)
                     {
-                        label.Text = "当前已经更新：" + percent.ToString() + "%";
-                    }));
+                        totalDownloadBytes = totalDownloadBytes + currentSize;
+                        filestream.Write(byteBuffer, 0, currentSize);
+
+                        progress.Invoke(new Action(
+                            () =>
+                            {
+                                progress.Value = (int)Math.Min(totalDownloadBytes, progress.Maximum);
+                            }));
+
+
+
+                        currentSize = responseStream.Read(byteBuffer, 0, byteBuffer.Length);
+                        percent = (int)(((float)totalDownloadBytes / (float)totalBytes) * 100);
+
+                        label.Invoke(new Action(
+                            () =>
+                            {
+                                label.Text = "当前已经更新：" + percent.ToString() + "%";
+                            }));
+                    }
+
+                    responseStream.Close();
+                    filestream.Close();
+
+                    //连接中途断开时下载不完整，保留原文件
+                    if (totalBytes >= 0 && totalDownloadBytes != totalBytes)
+                    {
+                        throw new IOException("下载不完整。");
+                    }
+                }
             }
 
-            responseStream.Close();
-            filestream.Close();
+            File.Copy(filename + ".tmp", filename, true);
+            File.Delete(filename + ".tmp");
         }
     }
 }
