@@ -150,8 +150,8 @@ namespace LogAnalysiser
             // This reads the whole exe from disk and loads it on every pass just to get its
             // version, even though only the pass at value 80 shows it. A missing or unreadable
             // file throws here, and EndDo then rethrows it on the callback thread.
-            Assembly file = Assembly.Load(File.ReadAllBytes(System.Windows.Forms.Application.StartupPath + "\\LogAnalysiser.exe"));
-            string versionNum = file.GetName().Version.ToString();
+            Assembly assembly = Assembly.Load(File.ReadAllBytes(System.Windows.Forms.Application.StartupPath + "\\LogAnalysiser.exe"));
+            string versionNum = assembly.GetName().Version.ToString();
             if (this.prograssStatus.Value == 80)
             {
                 if (!string.IsNullOrEmpty(versionNum))
